@@ -1,4 +1,4 @@
-// The stand-in editor's start: runs the named menu item, or shows the named component's inspector.
+// The stand-in editor's start: runs a menu item, or shows a component's inspector.
 using System;
 using System.Linq;
 using System.Reflection;

@@ -74,15 +74,15 @@ namespace UnityEditor
 
     public static class AssetDatabase
     {
-        // Files under Assets/ whose name holds each word, in any case; "t:Script": .cs files.
+        // Files under Assets/ whose name holds each word, in any case; "t:Scene": .unity files.
         public static string[] FindAssets(string filter)
         {
             if (!Directory.Exists("Assets"))
                 return new string[0];
             string[] words = filter.Split(' ');
             return Directory.GetFiles("Assets", "*", SearchOption.AllDirectories)
-                .Where(path => words.All(word => word == "t:Script"
-                    ? path.EndsWith(".cs")
+                .Where(path => words.All(word => word == "t:Scene"
+                    ? path.EndsWith(".unity")
                     : Path.GetFileNameWithoutExtension(path).Contains(word, StringComparison.OrdinalIgnoreCase)))
                 .ToArray();
         }
@@ -119,6 +119,14 @@ namespace UnityEditor.SceneManagement
         {
             Console.WriteLine("Opened scene " + path);
             return new Scene();
+        }
+
+        // True: the user cancels the prompt to save modified scenes.
+        public static bool cancelSave;
+
+        public static bool SaveCurrentModifiedScenesIfUserWantsTo()
+        {
+            return !cancelSave;
         }
     }
 }

@@ -3,8 +3,8 @@ using System.IO;
 using System.Reflection;
 using System.Reflection.Emit;
 using Photon.Pun.Demo.Hub;
-using Photon.Pun.Demo.SlotRacer.Utils;
 using UnityEditor;
+using UnityEditor.SceneManagement;
 using Xunit;
 
 // One class, since the stand-in's state is static.
@@ -16,10 +16,11 @@ public class DemoTests
     public DemoTests()
     {
         Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
-        Directory.CreateDirectory("Assets/Scripts");
-        File.WriteAllText("Assets/Scripts/DemoHubLoaderOld.cs", "");
+        Directory.CreateDirectory("Assets/Scenes");
+        File.WriteAllText("Assets/Scenes/DemoHubLoaderOld.unity", "");
         EditorApplication.isPlayingOrWillChangePlaymode = false;
         UnityEngine.Application.isPlaying = false;
+        EditorSceneManager.cancelSave = false;
         EditorBuildSettings.scenes = new EditorBuildSettingsScene[0];
         Console.SetOut(output);
     }
@@ -27,37 +28,36 @@ public class DemoTests
     [Fact]
     public void SetupDemoOpensHubAndListsScenesWithExactLoaderFirst()
     {
-        File.WriteAllText("Assets/Scripts/DemoHubLoader.cs", "");
+        File.WriteAllText("Assets/Scenes/DemoHubLoader.cs", "");
+        File.WriteAllText("Assets/Scenes/DemoHubLoader.unity", "");
         PunStartup.SetupDemo();
         Assert.StartsWith("Opened scene " + Hub, output.ToString());
         EditorBuildSettingsScene[] scenes = EditorBuildSettings.scenes;
         Assert.Equal(10, scenes.Length);
-        Assert.Equal("Assets/Scripts/DemoHubLoader.cs", scenes[0].path);
+        Assert.Equal("Assets/Scenes/DemoHubLoader.unity", scenes[0].path);
         Assert.Equal(Hub, scenes[1].path);
         Assert.EndsWith("Scene3_Online.unity", scenes[9].path);
     }
 
     [Fact]
-    public void NothingHappensInPlayMode()
+    public void NothingHappensInPlayModeOrOnCancel()
     {
         EditorApplication.isPlayingOrWillChangePlaymode = true;
         PunStartup.SetupDemo();
         UnityEngine.Application.isPlaying = true;
         PunStartup.LoadPunDemoHub();
         Assert.Empty(EditorBuildSettings.scenes);
+        UnityEngine.Application.isPlaying = false;
+        EditorSceneManager.cancelSave = true;
+        PunStartup.LoadPunDemoHub();
         Assert.Equal("", output.ToString());
-    }
-
-    [Fact]
-    public void FindAssetPathTakesNoLooseMatch()
-    {
-        Assert.Equal("", PunStartup.FindAssetPath("DemoHubLoader"));
     }
 
     [Fact]
     public void SetupDemoAsksForThePluginUntilATypeOfPhotonPunIsLoaded()
     {
         PunStartup.SetupDemo();
+        Assert.Equal(Hub, EditorBuildSettings.scenes[0].path);
         Assert.Contains("Please Import", output.ToString());
         AssemblyBuilder.DefineDynamicAssembly(new AssemblyName("Plugin"), AssemblyBuilderAccess.Run)
             .DefineDynamicModule("Plugin").DefineType("Photon.Pun.PhotonNetwork").CreateType();
@@ -68,10 +68,7 @@ public class DemoTests
     [Fact]
     public void BezierSplineInspectorDrawsTheDefaultInspector()
     {
-        Assert.Equal(typeof(BezierSpline), typeof(BezierSplineInspector).GetCustomAttribute<CustomEditorAttribute>().inspectedType);
-        Editor editor = new BezierSplineInspector();
-        editor.target = new BezierSpline();
-        editor.OnInspectorGUI();
+        EditorMain.Main(new[] { "BezierSpline" });
         Assert.Contains("BezierSpline", output.ToString());
     }
 }

@@ -1,6 +1,7 @@
 #region
 
 using System.IO;
+using System.Linq;
 using UnityEditor;
 using UnityEditor.SceneManagement;
 using UnityEngine;
@@ -43,36 +44,33 @@ namespace Photon.Pun.Demo.Hub
 
         public static void LoadPunDemoHub()
         {
-            if (!Application.isPlaying)
+            if (!Application.isPlaying && EditorSceneManager.SaveCurrentModifiedScenesIfUserWantsTo())
             {
-                // Opening the scene replaces the open ones without offering to save changes, so
-                // unsaved edits in the current scene can be lost.
                 EditorSceneManager.OpenScene("Assets/[PUN_demos]/_demo-punhub/PUNDemoHub.unity");
             }
         }
 
         public static string FindAssetPath(string asset)
         {
-            string[] paths = AssetDatabase.FindAssets(string.Format("{0} t:Script", asset));
+            string[] paths = AssetDatabase.FindAssets(string.Format("{0} t:Scene", asset));
 
             for (int i = 0; i < paths.Length; ++i)
             {
                 string path = AssetDatabase.GUIDToAssetPath(paths[i]);
-                // FindAssets matches names loosely, so only a script whose file name equals the
+                // FindAssets matches names loosely, so only a scene whose file name equals the
                 // asset name exactly is accepted.
                 if (Path.GetFileNameWithoutExtension(path) == asset)
                     return path;
             }
 
-            // An empty string means no matching script was found; callers get this instead of
+            // An empty string means no matching scene was found; callers get this instead of
             // null.
             return string.Empty;
         }
 
         public static void SetPunDemoBuildSettings()
         {
-            // The loader script's path goes first, so the build's first scene is whatever
-            // FindAssetPath returns; if it finds nothing, that entry gets an empty path. Any
+            // The loader scene goes first where FindAssetPath finds it. Any
             // earlier scene list is replaced, not merged.
             EditorBuildSettings.scenes = new EditorBuildSettingsScene[]
             {
@@ -87,7 +85,7 @@ namespace Photon.Pun.Demo.Hub
                 new EditorBuildSettingsScene("Assets/[PUN_demos]/_demo-pun-simple/DemoPunSimple-Scene.unity", true),
                 new EditorBuildSettingsScene("Assets/[PUN_demos]/_demo-pun-tanks/DemoPunTanks-Scene.unity", true),
                 new EditorBuildSettingsScene("Assets/[PUN_demos]/_cap_medievalmayhem/MedievalMayhem/Scene3_Online/Scene3_Online.unity", true),
-            };
+            }.Where(scene => scene.path != string.Empty).ToArray();
         }
 
         #endregion
