@@ -52,11 +52,11 @@ namespace Photon.Pun.Demo.Hub
 
         public static string FindAssetPath(string asset)
         {
-            string[] paths = AssetDatabase.FindAssets(string.Format("{0} t:Scene", asset));
+            string[] guids = AssetDatabase.FindAssets(string.Format("{0} t:Scene", asset));
 
-            for (int i = 0; i < paths.Length; ++i)
+            for (int i = 0; i < guids.Length; ++i)
             {
-                string path = AssetDatabase.GUIDToAssetPath(paths[i]);
+                string path = AssetDatabase.GUIDToAssetPath(guids[i]);
                 // FindAssets matches names loosely, so only a scene whose file name equals the
                 // asset name exactly is accepted.
                 if (Path.GetFileNameWithoutExtension(path) == asset)
